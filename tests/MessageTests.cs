@@ -46,6 +46,15 @@ namespace Eventful.Tests
         }
 
         [Fact]
+        public void DebugDisplayShowsCaseAndFields()
+        {
+            var callback = FuncConvert.FromFunc((string output) => ExtraTopLevelOperators.DefaultAsyncBuilder.Zero());
+
+            Assert.StartsWith("EnqueueMsg (5, <fun:", (string)Msg.NewEnqueueMsg(5, callback).__DebugDisplay());
+            Assert.Equal("CompleteMsg (3L, \"three\")", Msg.NewCompleteMsg(3L, "three").__DebugDisplay());
+        }
+
+        [Fact]
         public void StreamContextBuilderIsCreatedOnce()
         {
             Assert.IsType<EventStream.EventStreamBuilder>(StreamContext.Builder);

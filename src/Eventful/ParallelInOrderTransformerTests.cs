@@ -10,6 +10,7 @@ namespace Eventful
 {
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     internal abstract class ParallelInOrderTransformerTests<TInput, TOutput>
     {
         /// <summary>
@@ -19,11 +20,13 @@ namespace Eventful
         internal ParallelInOrderTransformerTests()
         {
         }
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         internal static ParallelInOrderTransformerTests<TInput, TOutput> NewEnqueueMsg(TInput item1, FSharpFunc<TOutput, FSharpAsync<Unit>> item2)
         {
             return new ParallelInOrderTransformerTests<TInput, TOutput>.EnqueueMsg(item1, item2);
         }
         internal bool IsEnqueueMsg { get { return this is ParallelInOrderTransformerTests<TInput, TOutput>.EnqueueMsg; } }
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         internal static ParallelInOrderTransformerTests<TInput, TOutput> NewCompleteMsg(long item1, TOutput item2)
         {
             return new ParallelInOrderTransformerTests<TInput, TOutput>.CompleteMsg(item1, item2);
@@ -58,8 +61,10 @@ namespace Eventful
                 this.item2 = item2;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             internal TInput Item1 { get { return item1; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0, 1)]
             internal FSharpFunc<TOutput, FSharpAsync<Unit>> Item2 { get { return item2; } }
         }
         [Serializable]
@@ -79,8 +84,10 @@ namespace Eventful
                 this.item2 = item2;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             internal long Item1 { get { return item1; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 1)]
             internal TOutput Item2 { get { return item2; } }
         }
     }
