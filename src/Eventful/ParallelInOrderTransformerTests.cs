@@ -36,7 +36,7 @@ namespace Eventful
         /// Tag is 1 only for CompleteMsg and 0 for everything else, so EnqueueMsg, and any further
         /// subclass, reports 0.
         /// </summary>
-        internal int Tag { get { ParallelInOrderTransformerTests<TInput, TOutput> self = this; if (self is ParallelInOrderTransformerTests<TInput, TOutput>.CompleteMsg) { return 1; } else { return 0; } } }
+        internal int Tag { get { if (this is ParallelInOrderTransformerTests<TInput, TOutput>.CompleteMsg) { return 1; } else { return 0; } } }
         internal object __DebugDisplay()
         {
             // "%+0.8A" renders the message's case and fields in the debugger.
