@@ -1,4 +1,3 @@
-using Eventful;
 using Metrics;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
@@ -23,20 +22,20 @@ namespace Eventful
         [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         internal static ParallelInOrderTransformerTests<TInput, TOutput> NewEnqueueMsg(TInput item1, FSharpFunc<TOutput, FSharpAsync<Unit>> item2)
         {
-            return new ParallelInOrderTransformerTests<TInput, TOutput>.EnqueueMsg(item1, item2);
+            return new EnqueueMsg(item1, item2);
         }
-        internal bool IsEnqueueMsg { get { return this is ParallelInOrderTransformerTests<TInput, TOutput>.EnqueueMsg; } }
+        internal bool IsEnqueueMsg { get { return this is EnqueueMsg; } }
         [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         internal static ParallelInOrderTransformerTests<TInput, TOutput> NewCompleteMsg(long item1, TOutput item2)
         {
-            return new ParallelInOrderTransformerTests<TInput, TOutput>.CompleteMsg(item1, item2);
+            return new CompleteMsg(item1, item2);
         }
-        internal bool IsCompleteMsg { get { return this is ParallelInOrderTransformerTests<TInput, TOutput>.CompleteMsg; } }
+        internal bool IsCompleteMsg { get { return this is CompleteMsg; } }
         /// <summary>
         /// Tag is 1 only for CompleteMsg and 0 for everything else, so EnqueueMsg, and any further
         /// subclass, reports 0.
         /// </summary>
-        internal int Tag { get { if (this is ParallelInOrderTransformerTests<TInput, TOutput>.CompleteMsg) { return 1; } else { return 0; } } }
+        internal int Tag { get { if (this is CompleteMsg) { return 1; } else { return 0; } } }
         internal object __DebugDisplay()
         {
             // "%+0.8A" renders the message's case and fields in the debugger.
